@@ -28,26 +28,36 @@ namespace Kuru2.Tests
         [Fact]
         public void OpeningShowsTheMainWindowsSettings()
         {
-            Ui.Show(Edited(), delegate(FormSet set)
+            Kuru2.strLicenceKey = "ABCD-EFGH";
+            try
             {
-                Assert.Equal("tpMove", Ui.Find<TabControl>(set, "tcOpe").SelectedTab.Name);
-                Assert.True(Ui.Find<CheckBox>(set, "cbRButtonCancel").Checked);
-                Assert.True(Ui.Find<RadioButton>(set, "rbMoveExeClick").Checked);
-                Assert.False(Ui.Find<RadioButton>(set, "rbMoveExeMove").Checked);
-                Assert.Equal(250m, Ui.Find<NumericUpDown>(set, "nudMoveRatio").Value);
-                Assert.Equal(5m, Ui.Find<NumericUpDown>(set, "nudItemShow").Value);
-                Assert.Equal("F2", Ui.Find<Label>(set, "lblKeyShow").Text);
-                Assert.Equal((Keys.Control | Keys.Enter).ToString(), Ui.Find<Label>(set, "lblKeyOK").Text);
-                Assert.Equal("Escape", Ui.Find<Label>(set, "lblKeyCancel").Text);
-                Assert.Equal("Up", Ui.Find<Label>(set, "lblKeyUp").Text);
-                Assert.Equal("Down", Ui.Find<Label>(set, "lblKeyDown").Text);
-                Assert.True(Ui.Find<CheckBox>(set, "cbAutoKey").Checked);
-                Assert.True(Ui.Find<CheckBox>(set, "cbWarpMenu").Checked);
-                Assert.True(Ui.Find<CheckBox>(set, "cbWheelRev").Checked);
-                Assert.Equal("", Ui.Find<TextBox>(set, "tbLicence").Text);
-                Assert.True(Ui.Find<TextBox>(set, "tbLicence").Enabled);
-                Assert.EndsWith(" Ver." + Application.ProductVersion, set.Text);
-            });
+                Ui.Show(Edited(), Shows);
+            }
+            finally
+            {
+                Kuru2.strLicenceKey = "";
+            }
+        }
+
+        static void Shows(FormSet set)
+        {
+            Assert.Equal("tpMove", Ui.Find<TabControl>(set, "tcOpe").SelectedTab.Name);
+            Assert.True(Ui.Find<CheckBox>(set, "cbRButtonCancel").Checked);
+            Assert.True(Ui.Find<RadioButton>(set, "rbMoveExeClick").Checked);
+            Assert.False(Ui.Find<RadioButton>(set, "rbMoveExeMove").Checked);
+            Assert.Equal(250m, Ui.Find<NumericUpDown>(set, "nudMoveRatio").Value);
+            Assert.Equal(5m, Ui.Find<NumericUpDown>(set, "nudItemShow").Value);
+            Assert.Equal("F2", Ui.Find<Label>(set, "lblKeyShow").Text);
+            Assert.Equal((Keys.Control | Keys.Enter).ToString(), Ui.Find<Label>(set, "lblKeyOK").Text);
+            Assert.Equal("Escape", Ui.Find<Label>(set, "lblKeyCancel").Text);
+            Assert.Equal("Up", Ui.Find<Label>(set, "lblKeyUp").Text);
+            Assert.Equal("Down", Ui.Find<Label>(set, "lblKeyDown").Text);
+            Assert.True(Ui.Find<CheckBox>(set, "cbAutoKey").Checked);
+            Assert.True(Ui.Find<CheckBox>(set, "cbWarpMenu").Checked);
+            Assert.True(Ui.Find<CheckBox>(set, "cbWheelRev").Checked);
+            Assert.Equal("ABCD-EFGH", Ui.Find<TextBox>(set, "tbLicence").Text);
+            Assert.True(Ui.Find<TextBox>(set, "tbLicence").Enabled);
+            Assert.EndsWith(" Ver." + Application.ProductVersion, set.Text);
         }
 
         [Fact]
