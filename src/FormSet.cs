@@ -549,6 +549,8 @@ namespace Kuru2
             string tag = ((Button)sender).Tag.ToString();
             FormSetKey key = new FormSetKey(tag == "Show");
             key.ShowDialog(this);
+            // A closed modal dialog is not disposed by Close; keyRet stays readable after Dispose.
+            key.Dispose();
             // Keys.None means no key was chosen, so the binding and its label stay as they were.
             if (key.keyRet != Keys.None)
             {

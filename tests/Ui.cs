@@ -61,7 +61,6 @@ namespace Kuru2.Tests
         public static void Show(FormMain main, Action<FormSet> act)
         {
             Exception error = null;
-            // Disposed here: under Mono a finalized FormSet breaks the finalizers of its key dialogs.
             using (FormSet formSet = new FormSet())
             {
                 formSet.formMain = main;
