@@ -108,14 +108,14 @@ namespace Kuru2
             this.tpKey.SuspendLayout();
             this.gbMoveExe.SuspendLayout();
             base.SuspendLayout();
-            this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+            this.btnOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.btnOk.DialogResult = DialogResult.OK;
             this.btnOk.Location = new System.Drawing.Point(0x70, 400);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(120, 0x20);
             this.btnOk.TabIndex = 1;
             this.btnOk.Text = "OK";
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+            this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(0xf8, 400);
             this.btnCancel.Name = "btnCancel";
@@ -151,7 +151,7 @@ namespace Kuru2
             this.nudItemShow.TabIndex = 6;
             this.nudItemShow.TextAlign = HorizontalAlignment.Right;
             this.nudItemShow.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.lnkLicence.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+            this.lnkLicence.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.lnkLicence.Location = new System.Drawing.Point(0x20, 360);
             this.lnkLicence.Name = "lnkLicence";
             this.lnkLicence.Size = new System.Drawing.Size(0x88, 0x1a);
@@ -160,7 +160,7 @@ namespace Kuru2
             this.lnkLicence.Text = "ライセンスキー";
             this.lnkLicence.TextAlign = ContentAlignment.MiddleCenter;
             this.lnkLicence.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lnkLicence_LinkClicked);
-            this.tbLicence.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
+            this.tbLicence.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             this.tbLicence.Location = new System.Drawing.Point(0xa8, 360);
             this.tbLicence.MaxLength = 0x10;
             this.tbLicence.Name = "tbLicence";
@@ -168,7 +168,7 @@ namespace Kuru2
             this.tbLicence.TabIndex = 0;
             this.tbLicence.Text = "";
             this.tbLicence.TextAlign = HorizontalAlignment.Center;
-            this.cbAutoKey.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
+            this.cbAutoKey.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.cbAutoKey.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 14.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0x80);
             this.cbAutoKey.Location = new System.Drawing.Point(0x10, 0xac);
             this.cbAutoKey.Name = "cbAutoKey";
